@@ -56,7 +56,7 @@ public static class Host
         return new Touch(Enum.Parse<TouchPhase>(w[0], true), new Vector2(N(1), N(2)), new Vector2(N(3), N(4)));
     }
 
-    // Made after the screen is set: Title and shobon read it when made.
+    // Title and shobon read the screen, set before this, when made.
     static void Load(string scene)
     {
         Physics.objects.Clear();
