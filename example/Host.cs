@@ -48,7 +48,6 @@ public static class Host
         }
     }
 
-    // "PHASE X Y [DX DY]", in screen pixels.
     static Touch Finger(string text)
     {
         string[] w = text.Trim().Split(' ');
@@ -56,17 +55,15 @@ public static class Host
         return new Touch(Enum.Parse<TouchPhase>(w[0], true), new Vector2(N(1), N(2)), new Vector2(N(3), N(4)));
     }
 
-    // Title and shobon read the screen, set before this, when made.
     static void Load(string scene)
     {
         Physics.objects.Clear();
         scripts = scene == "Title"
-            ? new MonoBehaviour[] { new Title { skin = new GUISkin(), skin2 = new GUISkin() }, new Quit() }
+            ? new MonoBehaviour[] { new Title(), new Quit() }
             : new MonoBehaviour[] { new shobon(), new ReturnMenu() };
         Call("Start");
     }
 
-    // As in Unity, a message goes to each script that has it.
     static void Call(string message)
     {
         foreach (MonoBehaviour script in scripts)

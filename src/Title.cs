@@ -8,9 +8,9 @@ public class Title : MonoBehaviour
     private int sw;
     private int sh;
 
-    public Title()
+    public virtual void Start()
     {
-        // Screen size is read once at construction, so later resolution or orientation changes are
+        // Screen size is read once at start, so later resolution or orientation changes are
         // not picked up.
         sw = Screen.width;
         sh = Screen.height;

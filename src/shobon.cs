@@ -18,7 +18,7 @@ public class shobon : MonoBehaviour
 	private int sw;
 	private int sh;
 
-	public shobon()
+	public virtual void Start()
 	{
 		sw = Screen.width;
 		sh = Screen.height;
@@ -85,6 +85,14 @@ public class shobon : MonoBehaviour
 						matchObject2.transform.position = nowScreenPoint2;
 					break;
 			}
+			// Touch 1 becomes touch 0 next frame.
+			if (tch1.phase == TouchPhase.Ended)
+			{
+				matchObject = matchObject2;
+				screenPoint = screenPoint2;
+				nowScreenPoint = nowScreenPoint2;
+				matchObject2 = null;
+			}
 		}
 	}
 
@@ -99,7 +107,7 @@ public class shobon : MonoBehaviour
 			{
 				matchObject = hit.transform.gameObject;
 				// The drag starts from the object's current screen position, not the touch point.
-				screenPoint = Camera.main.WorldToScreenPoint(matchObject.transform.position);
+				screenPoint = Camera.main.WorldToScreenPoint(nowScreenPoint = matchObject.transform.position);
 			}
 		}
 		yield return null;
@@ -114,7 +122,7 @@ public class shobon : MonoBehaviour
 			if (hit2.transform.gameObject.tag == "Player")
 			{
 				matchObject2 = hit2.transform.gameObject;
-				screenPoint2 = Camera.main.WorldToScreenPoint(matchObject2.transform.position);
+				screenPoint2 = Camera.main.WorldToScreenPoint(nowScreenPoint2 = matchObject2.transform.position);
 			}
 		}
 		yield return null;

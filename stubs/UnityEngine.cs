@@ -64,7 +64,7 @@ public static class Input
 
     public static int touchCount => touches.Length;
     public static Touch GetTouch(int index) => touches[index];
-    public static bool GetKey(KeyCode key) => key == KeyCode.Escape && escapeHeld;
+    public static bool GetKey(KeyCode key) => escapeHeld;
 }
 
 public record struct Rect(float x, float y, float width, float height);
@@ -73,7 +73,7 @@ public static class GUI
 {
     public static GUISkin skin;
 
-    // Pressed when a finger lifts inside it; GUI y runs down from the top, touch y up.
+    // Pressed when a finger lifts inside it; GUI y runs down, touch y up.
     public static bool Button(Rect r, string text, string style) =>
         Input.touches.Any(t => t.phase == TouchPhase.Ended && t.position.x >= r.x && t.position.x < r.x + r.width
             && Screen.height - t.position.y >= r.y && Screen.height - t.position.y < r.y + r.height);
@@ -101,7 +101,7 @@ public record struct Ray(Vector3 origin);
 
 public record struct RaycastHit(Transform transform, Vector3 point);
 
-// Unity's default 2D camera: orthographic, size 5 (10 units high), at z = -10; its rays run along +z.
+// Unity's default 2D camera: orthographic, size 5, at z = -10; rays run along +z.
 public class Camera
 {
     public static Camera main = new Camera();
@@ -121,7 +121,7 @@ public static class Physics
 {
     public static List<GameObject> objects = new List<GameObject>();
 
-    // The nearest object whose sphere, of radius 0.5, the ray meets within maxDistance.
+    // The nearest object whose sphere, radius 0.5, the ray meets within maxDistance.
     public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance)
     {
         hit = new RaycastHit();
@@ -129,7 +129,7 @@ public static class Physics
         foreach (GameObject g in objects)
         {
             Vector3 c = g.transform.position;
-            // A miss makes the root NaN, which fails the test below.
+            // A miss makes the root NaN, failing the test below.
             float t = c.z - o.z - (float)Math.Sqrt(0.25f - (c.x - o.x) * (c.x - o.x) - (c.y - o.y) * (c.y - o.y));
             if (t >= 0 && t <= maxDistance)
             {
@@ -143,7 +143,6 @@ public static class Physics
 
 public static class Debug
 {
-    // Unity draws it only in the editor.
     public static void DrawLine(Vector3 start, Vector3 end)
     {
     }

@@ -40,15 +40,16 @@ public class GameTests
     [Fact]
     public void OneFingerDragsPlayer()
     {
-        Assert.Equal("load Main\nPlayer to 0.2 0.2 0\n",
-            Play("ended 300 560\nput Player 0 0\nbegan 300 500\nmoved 0 0 10 10\nstationary 0 0\nended 0 0\nmoved 0 0 10 10"));
+        Assert.Equal("load Main\nPlayer to 1.2 0.2 0\n",
+            Play("ended 300 560\nput Player 1 0\nbegan 400 500\nstationary 0 0\nmoved 0 0 10 10\nended 0 0\nmoved 0 0 10 10"));
     }
 
     [Fact]
     public void TwoFingersDragTwoPlayers()
     {
-        Assert.Equal("load Main\nPlayer to -0.8 0 0\nPlayer to 1 0.2 0\n",
-            Play("ended 300 560\nput Player -1 0\nput Player 1 0\nbegan 200 500; began 400 500\nmoved 0 0 10 0; moved 0 0 0 10"));
+        Assert.Equal("load Main\nPlayer to -0.8 0 0\nPlayer to 1 0.2 0\nPlayer to 1 0.4 0\n",
+            Play("ended 300 560\nput Player -1 0\nput Player 1 0\nbegan 200 500; began 400 500\n"
+                + "moved 0 0 10 0; stationary 0 0\nended 0 0; moved 0 0 0 10\nmoved 0 0 0 10"));
     }
 
     [Fact]
