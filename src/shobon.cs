@@ -13,8 +13,8 @@ public class shobon : MonoBehaviour
 	private Touch tch2;
 	private Vector3 screenPoint;
 	private Vector3 screenPoint2;
-	private Vector3 nowScreenPoint;
-	private Vector3 nowScreenPoint2;
+	private Vector3 nowWorldPoint;
+	private Vector3 nowWorldPoint2;
 	private int sw;
 	private int sh;
 
@@ -41,21 +41,21 @@ public class shobon : MonoBehaviour
 					screenPoint.y += tch1.deltaPosition.y * sh / 500;
 					// screenPoint keeps the object's depth from WorldToScreenPoint, so the drag
 					// stays in that depth plane.
-					nowScreenPoint = Camera.main.ScreenToWorldPoint(screenPoint);
+					nowWorldPoint = Camera.main.ScreenToWorldPoint(screenPoint);
 					if (matchObject != null)
-						matchObject.transform.position = nowScreenPoint;
+						matchObject.transform.position = nowWorldPoint;
 					break;
 				case TouchPhase.Ended:
 					// Clearing on Ended stops the object following a finger that is no longer
 					// down.
-					nowScreenPoint = Vector3.zero;
+					nowWorldPoint = Vector3.zero;
 					matchObject = null;
 					break;
 				default:
 					// Stationary or cancelled touches re-apply the last position, pinning the
 					// object in place.
 					if (matchObject != null)
-						matchObject.transform.position = nowScreenPoint;
+						matchObject.transform.position = nowWorldPoint;
 					break;
 			}
 		}
@@ -72,17 +72,17 @@ public class shobon : MonoBehaviour
 				case TouchPhase.Moved:
 					screenPoint2.x += tch2.deltaPosition.x * sw / 300;
 					screenPoint2.y += tch2.deltaPosition.y * sh / 500;
-					nowScreenPoint2 = Camera.main.ScreenToWorldPoint(screenPoint2);
+					nowWorldPoint2 = Camera.main.ScreenToWorldPoint(screenPoint2);
 					if (matchObject2 != null)
-						matchObject2.transform.position = nowScreenPoint2;
+						matchObject2.transform.position = nowWorldPoint2;
 					break;
 				case TouchPhase.Ended:
-					nowScreenPoint2 = Vector3.zero;
+					nowWorldPoint2 = Vector3.zero;
 					matchObject2 = null;
 					break;
 				default:
 					if (matchObject2 != null)
-						matchObject2.transform.position = nowScreenPoint2;
+						matchObject2.transform.position = nowWorldPoint2;
 					break;
 			}
 			// Touch 1 becomes touch 0 next frame.
@@ -90,7 +90,7 @@ public class shobon : MonoBehaviour
 			{
 				matchObject = matchObject2;
 				screenPoint = screenPoint2;
-				nowScreenPoint = nowScreenPoint2;
+				nowWorldPoint = nowWorldPoint2;
 				matchObject2 = null;
 			}
 		}
@@ -107,7 +107,7 @@ public class shobon : MonoBehaviour
 			{
 				matchObject = hit.transform.gameObject;
 				// The drag starts from the object's current screen position, not the touch point.
-				screenPoint = Camera.main.WorldToScreenPoint(nowScreenPoint = matchObject.transform.position);
+				screenPoint = Camera.main.WorldToScreenPoint(nowWorldPoint = matchObject.transform.position);
 			}
 		}
 		yield return null;
@@ -122,7 +122,7 @@ public class shobon : MonoBehaviour
 			if (hit2.transform.gameObject.tag == "Player")
 			{
 				matchObject2 = hit2.transform.gameObject;
-				screenPoint2 = Camera.main.WorldToScreenPoint(nowScreenPoint2 = matchObject2.transform.position);
+				screenPoint2 = Camera.main.WorldToScreenPoint(nowWorldPoint2 = matchObject2.transform.position);
 			}
 		}
 		yield return null;
